@@ -155,11 +155,11 @@ namespace FileDownloader
                     StaticVariables.bClearAll = false;
                 }
 
-                if ((!StaticVariables.bClearAll)&&(!StaticVariables.bStop))
+                if (!StaticVariables.bClearAll)
                 {
                     // The series is finished once the loop position has passed iNoOfFiles, which
                     // is last minus first. The first queue line is then dropped and the next one
-                    // is started.
+                    // is started, unless Stop was pressed.
                     if (StaticVariables.iNoOfFiles < StaticVariables.iCurrentLoop)
                     {
                         iFirst = StaticVariables.sFileContents.IndexOf("/?");
@@ -177,7 +177,7 @@ namespace FileDownloader
                         StaticVariables.sFileContents = StaticVariables.sFileContents.Remove(0, iFirst);
                         saveQueueFile(1);
 
-                        if ((StaticVariables.sFileContents.Length > 0)&&(StaticVariables.sFileContents.Remove(1) == "h"))
+                        if ((StaticVariables.sFileContents.Length > 0)&&(StaticVariables.sFileContents.Remove(1) == "h")&&(!StaticVariables.bStop))
                         {
                             iFirst = StaticVariables.sFileContents.IndexOf("/?");
                             StaticVariables.sURL1 = StaticVariables.sFileContents.Remove(iFirst);
