@@ -1008,11 +1008,11 @@ namespace FileDownloader
                 // iCurrentLoop does not advance.
                 if (!StaticVariables.bWorkerBusy)
                 {
+                    StaticVariables.sDisplayImage = sOut;
                     DownloadFile.Dispose();
                     DownloadFile.RunWorkerAsync();
                     StaticVariables.bWorkerBusy = true;
 
-                    StaticVariables.sDisplayImage = sOut;
                     // The position advances when the download starts. saveQueueFile(0) therefore
                     // subtracts one to resume the file that was in progress.
                     StaticVariables.iCurrentLoop++;
