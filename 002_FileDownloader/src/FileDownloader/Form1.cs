@@ -1443,7 +1443,7 @@ namespace FileDownloader
 
             //Edit editable URLs
             string sHead, sTail;
-            sHead = StaticVariables.sFileContents.Remove(first);
+            sHead = StaticVariables.sFileContents.Substring(0, first);
             sTail = StaticVariables.sFileContents.Remove(0, first);
 
             string sURLs;
