@@ -26,11 +26,6 @@ namespace FileDownloader.Tests
             {
                 File.WriteAllText("files.txt", sQueue);
             }
-            foreach (FieldInfo field in typeof(Form1.StaticVariables).GetFields(BindingFlags.Public | BindingFlags.Static))
-            {
-                field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-            }
-            typeof(Form1.StaticVariables).TypeInitializer.Invoke(null, null);
             Settings.Reset();
             Open();
             Find<TextBox>("textBox_local_folder").Text = sLocal;
@@ -45,10 +40,16 @@ namespace FileDownloader.Tests
         }
 
         /// <summary>
-        /// Shows a new Form1 in the same working folder, as the program's next start does.
+        /// Shows a new Form1 in the same working folder, with the statics as a new start of the
+        /// program has them.
         /// </summary>
         public void Open()
         {
+            foreach (FieldInfo field in typeof(Form1.StaticVariables).GetFields(BindingFlags.Public | BindingFlags.Static))
+            {
+                field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+            }
+            typeof(Form1.StaticVariables).TypeInitializer.Invoke(null, null);
             if (!(SynchronizationContext.Current is WindowsFormsSynchronizationContext))
             {
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());

@@ -92,6 +92,60 @@ namespace FileDownloader.Tests
         }
 
         [Fact]
+        public void SavedQueueComesBackOnTheNextStart()
+        {
+            using (Window window = new Window())
+            {
+                window.Add("http://h/a/001.jpg", "http://h/a/005.jpg");
+                window.Add("http://h/b/01.jpg", "http://h/b/03.jpg");
+                string sQueue = Form1.StaticVariables.sFileContents;
+                window.Form.Close();
+
+                window.Open();
+
+                Assert.Equal(sQueue, Form1.StaticVariables.sFileContents);
+                Assert.Equal(new[] { "http://h/a/001.jpg", "http://h/b/01.jpg" }, Items(window.Find<ListBox>("listBox_URLList")));
+                Assert.Equal("8", window.Text("label_queue_size"));
+
+                window.Click("button_clear");
+                window.Form.Close();
+                window.Open();
+                Assert.Equal("0", window.Text("label_queue_size"));
+            }
+        }
+
+        [Fact]
+        public void DuplicateUrlMirrorsTypingIntoUrl2()
+        {
+            using (Window window = new Window())
+            {
+                TextBox url = window.Find<TextBox>("textBox_url");
+                TextBox url2 = window.Find<TextBox>("textBox_url2");
+                foreach (string sTyped in new[] { "h", "ht", "htt", "http" })
+                {
+                    url.Text = sTyped;
+                }
+                Assert.Equal("h", url2.Text);
+
+                url.Text = "http://h/a/001.jp";
+                url2.Text = "http://h/a/005.jp";
+                Window.Raise(url, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                url.Text = "http://h/a/001.jpg";
+                Assert.Equal("http://h/a/005.jpg", url2.Text);
+                url.Text = "http://h/a/001.jp";
+                Assert.Equal("http://h/a/005.jp", url2.Text);
+                url.Text = "xhttp://h/a/001.jp";
+                Assert.Equal("xhttp://h/a/005.jp", url2.Text);
+                url.Text = "http://h/a/001.jp";
+                Assert.Equal("http://h/a/005.jp", url2.Text);
+
+                window.Find<CheckBox>("checkBox_duplicate_url").Checked = false;
+                url.Text = "http://h/a/001.jpg";
+                Assert.Equal("http://h/a/005.jp", url2.Text);
+            }
+        }
+
+        [Fact]
         public void StartDownloadsEachFileOfTheSeriesWithTheReferral()
         {
             string[] series = Pictures(3);
@@ -269,6 +323,29 @@ namespace FileDownloader.Tests
                 ListBox status = (ListBox)grabber.Controls.Find("listBox_Status", true)[0];
                 Assert.Equal("Grab successful", status.Items[status.Items.Count - 1]);
                 grabber.Close();
+            }
+        }
+
+        [Fact]
+        public void GrabbedFileInANewQueueIsDownloadedByStart()
+        {
+            string[] series = Pictures(1, "pics");
+            server.Files["/page.htm"] = System.Text.Encoding.ASCII.GetBytes("<a href=\"pics/001.jpg\">one</a>");
+            using (Window window = new Window())
+            {
+                window.Menu("grabberToolStripMenuItem");
+                SiteGrabber.Form_SiteGrabber grabber = Application.OpenForms.OfType<SiteGrabber.Form_SiteGrabber>().Last();
+                grabber.Controls.Find("textBox_URL", true)[0].Text = server.BaseUrl + "page.htm";
+                ((CheckBox)grabber.Controls.Find("checkBox_Images", true)[0]).Checked = true;
+                Button run = (Button)grabber.Controls.Find("RunWOrker", true)[0];
+                run.PerformClick();
+                Window.Pump(() => run.Enabled);
+                grabber.Close();
+
+                window.Download();
+
+                Assert.Equal(server.Files["/pics/001.jpg"], File.ReadAllBytes(Saved(window, "001.jpg", "pics")));
+                Assert.Empty(window.Find<ListBox>("listBox_URLList").Items);
             }
         }
 

@@ -44,7 +44,7 @@ namespace FileDownloader
             public static string sFolderName = "nekaj";
             public static string sURLStart;
             public static string sURLEnd;
-            public static string sOldURL1;
+            public static string sOldURL1 = "";
             public static string sFileContents;
             public static string sDisplayImage;
             public static string sDefaultDir;
@@ -337,6 +337,12 @@ namespace FileDownloader
             }
             else if (iSource == 4) // Add Grabbed URL to list
             {
+                // The empty-queue placeholder is dropped as in source 2.
+                if (StaticVariables.sFileContents == "\r\n")
+                {
+                    StaticVariables.sFileContents = "";
+                }
+
                 // A grabbed URL is a single file, so it is stored with itself as both ends and a
                 // counter of 0.
                 StaticVariables.sFileContents = StaticVariables.sFileContents + StaticVariables.sGrabbedURL + "/?" + StaticVariables.sGrabbedURL + "/?0\r\n";
@@ -933,6 +939,7 @@ namespace FileDownloader
             }
             StreamWriter SW;
             SW = File.CreateText(sFile);
+            SW.NewLine = "\r\n";
             // The whole queue is rewritten each time. WriteLine adds a trailing CRLF, which
             // Form1_Load removes again.
             SW.WriteLine(StaticVariables.sFileContents);
@@ -1107,8 +1114,10 @@ namespace FileDownloader
                         string sCheckURL1 = textBox_url.Text;
                         string sFirstHalf, sSecondHalf;
 
-                        // find on first that is different
-                        for (int count = 0; count < sCheckURL1.Length; count++)
+                        // find on first that is different; none within the shorter text means the
+                        // edit is at its end
+                        cnt = Math.Min(sCheckURL1.Length, StaticVariables.sOldURL1.Length);
+                        for (int count = 0; count < cnt; count++)
                         {
                             if (sCheckURL1[count] != StaticVariables.sOldURL1[count])
                             {
@@ -1129,8 +1138,8 @@ namespace FileDownloader
                         {
                             // Otherwise the one new character at cnt is inserted into URL2 at the
                             // same position.
-                            sFirstHalf = textBox_url2.Text.Remove(cnt);
-                            string sInsert = sCheckURL1.Remove(cnt + 1);
+                            sFirstHalf = textBox_url2.Text.Substring(0, cnt);
+                            string sInsert = sCheckURL1.Substring(0, cnt + 1);
                             sInsert = sInsert.Remove(0, cnt);
                             sSecondHalf = textBox_url2.Text.Remove(0, cnt);
                             textBox_url2.Text = sFirstHalf + sInsert + sSecondHalf;
