@@ -171,6 +171,37 @@ namespace FileDownloader.Tests
         }
 
         [Fact]
+        public void DownloadGoesThroughTheProxySetInSettings()
+        {
+            Pictures(2);
+            using (Window window = new Window())
+            {
+                Window.Answer<Form_Proxy>(dialog =>
+                {
+                    Assert.True(((RadioButton)dialog.Controls.Find("radioButton_UseDefaultProxy", true)[0]).Checked);
+                    ((RadioButton)dialog.Controls.Find("radioButton_UseProxy", true)[0]).Checked = true;
+                    dialog.Controls.Find("textBox_ProxyURI", true)[0].Text = server.BaseUrl;
+                    dialog.Controls.Find("textBox_ProxyUser", true)[0].Text = "user";
+                    ((Button)dialog.Controls.Find("button_ok", true)[0]).PerformClick();
+                });
+                window.Menu("proxyToolStripMenuItem");
+                Window.Answer<Form_Proxy>(dialog =>
+                {
+                    Assert.Equal(server.BaseUrl, dialog.Controls.Find("textBox_ProxyURI", true)[0].Text);
+                    ((RadioButton)dialog.Controls.Find("radioButton_NotUseProxy", true)[0]).Checked = true;
+                    ((Button)dialog.Controls.Find("button_cancel", true)[0]).PerformClick();
+                });
+                window.Menu("proxyToolStripMenuItem");
+
+                window.Add("http://files.example/img/001.jpg", "http://files.example/img/002.jpg");
+                window.Download();
+
+                Assert.Equal(server.Files["/img/002.jpg"], File.ReadAllBytes(Path.Combine(window.sLocal, "Pictures", "files_example_img", "002.jpg")));
+                Assert.StartsWith("GET http://files.example/img/001.jpg ", server.Requests[0]);
+            }
+        }
+
+        [Fact]
         public void StopKeepsThePositionAndStartGoesOnFromThere()
         {
             string[] series = Pictures(3);

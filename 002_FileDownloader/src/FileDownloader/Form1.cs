@@ -52,6 +52,7 @@ namespace FileDownloader
             public static string sProxyUser = "";
             public static string sProxyPassword="";
             public static string sProxyDomain="";
+            public static UseProxy1 eUseProxy = UseProxy1.UseDefaultProxy;
             public static string sGrabbedURL = "";
             public static string sOutFileName = "";
             public static string sReferralURL;
@@ -1323,7 +1324,8 @@ namespace FileDownloader
 
         private void proxyToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            
+            Form_Proxy ProxyDialog = new Form_Proxy();
+            ProxyDialog.ShowDialog();
         }
 
         public void pictureToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1512,6 +1514,21 @@ namespace FileDownloader
             {
                 // Without a referral URL, the referer is the file's own directory address.
                 objRequest.Referer = StaticVariables.sCurrentFile.Remove(StaticVariables.sCurrentFile.LastIndexOf("/"));
+            }
+
+            // Settings > Proxy: no proxy, the request's default one, or the one set there.
+            if (StaticVariables.eUseProxy == UseProxy1.NotUseProxy)
+            {
+                objRequest.Proxy = null;
+            }
+            else if (StaticVariables.eUseProxy == UseProxy1.UseProxy)
+            {
+                System.Net.WebProxy objProxy = new System.Net.WebProxy(StaticVariables.sProxyURI);
+                if (StaticVariables.sProxyUser != "")
+                {
+                    objProxy.Credentials = new System.Net.NetworkCredential(StaticVariables.sProxyUser, StaticVariables.sProxyPassword, StaticVariables.sProxyDomain);
+                }
+                objRequest.Proxy = objProxy;
             }
 
             try
