@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -40,6 +39,21 @@ namespace FileDownloader.Tests
         private string Saved(Window window, string sFile, string sFolder = "img")
         {
             return Path.Combine(window.sLocal, "Pictures", "127_0_0_1_" + new Uri(server.BaseUrl).Port + "_" + sFolder, sFile);
+        }
+
+        /// <summary>
+        /// Tools > Grabber, run for images on the server's /page.htm until it has finished.
+        /// </summary>
+        private SiteGrabber.Form_SiteGrabber Grab(Window window)
+        {
+            window.Menu("grabberToolStripMenuItem");
+            SiteGrabber.Form_SiteGrabber grabber = Application.OpenForms.OfType<SiteGrabber.Form_SiteGrabber>().Last();
+            grabber.Controls.Find("textBox_URL", true)[0].Text = server.BaseUrl + "page.htm";
+            ((CheckBox)grabber.Controls.Find("checkBox_Images", true)[0]).Checked = true;
+            Button run = (Button)grabber.Controls.Find("RunWOrker", true)[0];
+            run.PerformClick();
+            Window.Pump(() => run.Enabled);
+            return grabber;
         }
 
         private static string[] Items(ListBox list)
@@ -202,6 +216,54 @@ namespace FileDownloader.Tests
         }
 
         [Fact]
+        public void SeriesAreCountedByTheirNumberedPart()
+        {
+            using (Window window = new Window())
+            {
+                window.Add("http://h/a/1.jpg", "http://h/a/12.jpg");
+                Assert.Equal("12", window.Text("label_queue_size"));
+                window.Add("http://h/a/file.r05", "http://h/a/file.r12");
+                Assert.Equal("20", window.Text("label_queue_size"));
+                window.Add("http://h/7/1.jpg", "http://h/9/1.jpg");
+                Assert.Equal("23", window.Text("label_queue_size"));
+                window.Add("http://h/a/one.jpg", "http://h/a/one.jpg");
+                Assert.Equal("24", window.Text("label_queue_size"));
+            }
+        }
+
+        [Fact]
+        public void UnpaddedSeriesIsSavedUnderItsNumbers()
+        {
+            server.Files["/a/9.jpg"] = new byte[] { 9 };
+            server.Files["/a/10.jpg"] = new byte[] { 10 };
+            using (Window window = new Window())
+            {
+                window.Add(server.BaseUrl + "a/9.jpg", server.BaseUrl + "a/10.jpg");
+                window.Download();
+
+                Assert.Equal(new byte[] { 10 }, File.ReadAllBytes(Saved(window, "10.jpg", "a")));
+                Assert.Equal(new byte[] { 9 }, File.ReadAllBytes(Saved(window, "9.jpg", "a")));
+            }
+        }
+
+        [Fact]
+        public void MissingFileIsReportedAndTheSeriesGoesOn()
+        {
+            string[] series = Pictures(3);
+            server.Files.Remove("/img/002.jpg");
+            using (Window window = new Window())
+            {
+                window.Add(series[0], series[1]);
+                window.Download();
+
+                Assert.Contains(window.Status(), s => s.StartsWith("Error: ") && s.Contains("404"));
+                Assert.False(File.Exists(Saved(window, "002.jpg")));
+                Assert.True(File.Exists(Saved(window, "003.jpg")));
+                Assert.Equal(2L, Form1.StaticVariables.iTotalDownloadedFiles);
+            }
+        }
+
+        [Fact]
         public void StopKeepsThePositionAndStartGoesOnFromThere()
         {
             string[] series = Pictures(3);
@@ -340,14 +402,7 @@ namespace FileDownloader.Tests
             server.Files["/page.htm"] = System.Text.Encoding.ASCII.GetBytes("<html><a href=\"pics/001.jpg\">one</a> <a href='pics/002.jpg'>two</a> <a href=\"about.htm\">about</a></html>");
             using (Window window = new Window("http://h/a/001.jpg/?http://h/a/005.jpg/?0\r\n\r\n"))
             {
-                window.Menu("grabberToolStripMenuItem");
-                SiteGrabber.Form_SiteGrabber grabber = Application.OpenForms.OfType<SiteGrabber.Form_SiteGrabber>().Last();
-                grabber.Controls.Find("textBox_URL", true)[0].Text = server.BaseUrl + "page.htm";
-                ((CheckBox)grabber.Controls.Find("checkBox_Images", true)[0]).Checked = true;
-                Button run = (Button)grabber.Controls.Find("RunWOrker", true)[0];
-
-                run.PerformClick();
-                Window.Pump(() => run.Enabled);
+                SiteGrabber.Form_SiteGrabber grabber = Grab(window);
 
                 Assert.Equal(new[] { "http://h/a/001.jpg", server.BaseUrl + "pics/001.jpg", server.BaseUrl + "pics/002.jpg" }, Items(window.Find<ListBox>("listBox_URLList")));
                 Assert.Equal("7", window.Text("label_queue_size"));
@@ -360,18 +415,11 @@ namespace FileDownloader.Tests
         [Fact]
         public void GrabbedFileInANewQueueIsDownloadedByStart()
         {
-            string[] series = Pictures(1, "pics");
+            Pictures(1, "pics");
             server.Files["/page.htm"] = System.Text.Encoding.ASCII.GetBytes("<a href=\"pics/001.jpg\">one</a>");
             using (Window window = new Window())
             {
-                window.Menu("grabberToolStripMenuItem");
-                SiteGrabber.Form_SiteGrabber grabber = Application.OpenForms.OfType<SiteGrabber.Form_SiteGrabber>().Last();
-                grabber.Controls.Find("textBox_URL", true)[0].Text = server.BaseUrl + "page.htm";
-                ((CheckBox)grabber.Controls.Find("checkBox_Images", true)[0]).Checked = true;
-                Button run = (Button)grabber.Controls.Find("RunWOrker", true)[0];
-                run.PerformClick();
-                Window.Pump(() => run.Enabled);
-                grabber.Close();
+                Grab(window).Close();
 
                 window.Download();
 
