@@ -144,6 +144,8 @@ namespace FileDownloader.Tests
                 url.Text = "http://h/a/001.jp";
                 url2.Text = "http://h/a/005.jp";
                 Window.Raise(url, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Window.Raise(url, "OnTextChanged", EventArgs.Empty);
+                Assert.Equal("http://h/a/005.jp", url2.Text);
                 url.Text = "http://h/a/001.jpg";
                 Assert.Equal("http://h/a/005.jpg", url2.Text);
                 url.Text = "http://h/a/001.jp";
@@ -166,8 +168,8 @@ namespace FileDownloader.Tests
             using (Window window = new Window())
             {
                 window.Add(series[0], series[1]);
-                window.Find<TextBox>("textBox_ReferralURL").Text = "http://referral.example/";
                 window.Find<CheckBox>("checkBox_referral").Checked = true;
+                window.Find<TextBox>("textBox_ReferralURL").Text = "http://referral.example/";
 
                 window.Download();
 

@@ -252,6 +252,7 @@ namespace FileDownloader
             this.textBox_ReferralURL.Name = "textBox_ReferralURL";
             this.textBox_ReferralURL.Size = new System.Drawing.Size(410, 20);
             this.textBox_ReferralURL.TabIndex = 7;
+            this.textBox_ReferralURL.TextChanged += new System.EventHandler(this.checkBox1_TextChanged);
             // 
             // checkBox_duplicate_url
             // 

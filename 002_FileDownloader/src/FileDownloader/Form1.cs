@@ -1135,10 +1135,10 @@ namespace FileDownloader
                             sSecondHalf = textBox_url2.Text.Remove(0, cnt + 1);
                             textBox_url2.Text = sFirstHalf + sSecondHalf;
                         }
-                        else
+                        else if (cnt < sCheckURL1.Length)
                         {
                             // Otherwise the one new character at cnt is inserted into URL2 at the
-                            // same position.
+                            // same position; an unchanged text has none.
                             sFirstHalf = textBox_url2.Text.Substring(0, cnt);
                             string sInsert = sCheckURL1.Substring(0, cnt + 1);
                             sInsert = sInsert.Remove(0, cnt);
