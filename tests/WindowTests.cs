@@ -228,8 +228,10 @@ namespace FileDownloader.Tests
                 Assert.Equal("20", window.Text("label_queue_size"));
                 window.Add("http://h/7/1.jpg", "http://h/9/1.jpg");
                 Assert.Equal("23", window.Text("label_queue_size"));
+                window.Add("http://h/7/pic.jpg", "http://h/9/pic.jpg");
+                Assert.Equal("26", window.Text("label_queue_size"));
                 window.Add("http://h/a/one.jpg", "http://h/a/one.jpg");
-                Assert.Equal("24", window.Text("label_queue_size"));
+                Assert.Equal("27", window.Text("label_queue_size"));
             }
         }
 
@@ -245,6 +247,15 @@ namespace FileDownloader.Tests
 
                 Assert.Equal(new byte[] { 10 }, File.ReadAllBytes(Saved(window, "10.jpg", "a")));
                 Assert.Equal(new byte[] { 9 }, File.ReadAllBytes(Saved(window, "9.jpg", "a")));
+
+                server.Files["/a/file.r05"] = new byte[] { 5 };
+                server.Files["/a/file.r06"] = new byte[] { 6 };
+                window.Add(server.BaseUrl + "a/file.r05", server.BaseUrl + "a/file.r06");
+                window.Download();
+
+                string sParts = Path.Combine(window.sLocal, "127_0_0_1_" + new Uri(server.BaseUrl).Port + "_a");
+                Assert.Equal(new byte[] { 6 }, File.ReadAllBytes(Path.Combine(sParts, "06.r")));
+                Assert.Equal(new byte[] { 5 }, File.ReadAllBytes(Path.Combine(sParts, "05.r")));
             }
         }
 
@@ -319,6 +330,29 @@ namespace FileDownloader.Tests
                 Assert.Equal("0", window.Text("label_queue_size"));
                 Assert.Equal("", Form1.StaticVariables.sFileContents);
                 Assert.Equal("List cleared", window.Status().Last());
+            }
+        }
+
+        [Fact]
+        public void ClearDuringADownloadThenAddDownloadsTheNewSeries()
+        {
+            string[] series = Pictures(2);
+            string[] pictures = Pictures(2, "pics");
+            server.sHeld = "/img/001.jpg";
+            using (Window window = new Window())
+            {
+                window.Add(series[0], series[1]);
+                window.Click("button_start");
+                Window.Pump(() => server.Count("/img/001.jpg") == 1);
+                window.Click("button_clear");
+                window.Add(pictures[0], pictures[1]);
+
+                server.Release.Set();
+                Window.Pump(() => server.Count("/pics/002.jpg") == 1 && !Form1.StaticVariables.bWorkerBusy);
+
+                Assert.True(File.Exists(Saved(window, "002.jpg", "pics")));
+                Assert.Equal(0, server.Count("/img/002.jpg"));
+                Assert.Empty(window.Find<ListBox>("listBox_URLList").Items);
             }
         }
 
@@ -495,6 +529,31 @@ namespace FileDownloader.Tests
                 Form1.StaticVariables.bStop = true;
                 server.Release.Set();
                 Window.Pump(() => !Form1.StaticVariables.bWorkerBusy);
+
+                window.Open();
+                window.Menu("mDIToolStripMenuItem");
+                Assert.StartsWith(series[0] + "/?" + series[1] + "/?1\r\n", File.ReadAllText("files.txt"));
+            }
+        }
+
+        [Fact]
+        public void ExitAfterAStoppedSeriesHasEndedKeepsTheNextSeriesWhole()
+        {
+            string[] series = Pictures(2);
+            server.sHeld = "/img/002.jpg";
+            using (Window window = new Window())
+            {
+                window.Add(series[0], series[1]);
+                window.Add("http://h/b/01.jpg", "http://h/b/03.jpg");
+                window.Click("button_start");
+                Window.Pump(() => server.Count("/img/002.jpg") == 1);
+                window.Click("button_stop");
+                server.Release.Set();
+                Window.Pump(() => !Form1.StaticVariables.bWorkerBusy);
+
+                window.Menu("mDIToolStripMenuItem");
+
+                Assert.Equal("http://h/b/01.jpg/?http://h/b/03.jpg/?0\r\n\r\n", File.ReadAllText("files.txt"));
             }
         }
     }

@@ -486,7 +486,7 @@ namespace FileDownloader
             this.MaximumSize = new System.Drawing.Size(625, 550);
             this.MinimumSize = new System.Drawing.Size(625, 550);
             this.Name = "Form1";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "File Downloader";
             this.Load += new System.EventHandler(this.Form1_Load);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_Close);

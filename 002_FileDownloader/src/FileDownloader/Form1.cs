@@ -150,10 +150,16 @@ namespace FileDownloader
             else if (iSource == 1) // Clean download, check if anything else left, next queue file
             {
                 // A clear that happened while a file was downloading is cancelled once the queue
-                // has entries again.
-                if (StaticVariables.sFileContents.Length > 2)
+                // has entries again. The series state went with the clear, so the new queue is
+                // started from its first line, as Start does, unless Stop was pressed.
+                if (StaticVariables.bClearAll && StaticVariables.sFileContents.Length > 2)
                 {
                     StaticVariables.bClearAll = false;
+                    if (!StaticVariables.bStop)
+                    {
+                        ManageDownloads(0);
+                    }
+                    return;
                 }
 
                 if (!StaticVariables.bClearAll)
@@ -174,9 +180,10 @@ namespace FileDownloader
                         iFirst += 2;
 
                         // Cuts the first line, including its CRLF, and persists the shortened
-                        // queue immediately.
+                        // queue immediately. The loop position no longer belongs to the first line.
                         StaticVariables.sFileContents = StaticVariables.sFileContents.Remove(0, iFirst);
                         saveQueueFile(1);
+                        StaticVariables.bDownloaderRunning = false;
 
                         if ((StaticVariables.sFileContents.Length > 0)&&(StaticVariables.sFileContents.Remove(1) == "h")&&(!StaticVariables.bStop))
                         {
@@ -320,11 +327,10 @@ namespace FileDownloader
                             ProcessURL(0);
 
                             // Files already fetched in a resumed series are taken off the count
-                            // ProcessURL(0) just added. The extra -1 matches the +1 that
-                            // ProcessURL adds per series.
+                            // ProcessURL(0) just added, as deleting the line adds them back.
                             if (Convert.ToInt32(sCheck) != 0)
                             {
-                                StaticVariables.iQueueLength = StaticVariables.iQueueLength - Convert.ToInt32(sCheck) - 1;
+                                StaticVariables.iQueueLength = StaticVariables.iQueueLength - Convert.ToInt32(sCheck);
                             }
 
                             // Moves to the next line break. The +4 skips past the break at the
@@ -569,6 +575,9 @@ namespace FileDownloader
 
                     if (iType == 1)
                     {
+                        // The ending is the part of the extension before the number, so the
+                        // parts are saved as 05.r to 12.r.
+                        StaticVariables.sFileEnding = sFile.Remove(0, sFile.LastIndexOf("."));
                         StaticVariables.iFirstFileNumber = Convert.ToInt32(y);
                         StaticVariables.sURLStart = sFile;
                         StaticVariables.sURLEnd = "";
@@ -597,11 +606,13 @@ namespace FileDownloader
                 {
 
                     // The file name without its extension decides between the two
-                    // directory-numbered layouts. A name of 0 selects the first branch.
+                    // directory-numbered layouts. A name of 0 selects the first branch; any
+                    // other name, a word too, the general one.
                     string sSpecial = sURL1.Remove(0, sURL1.LastIndexOf("/") + 1);
                     sSpecial = sSpecial.Remove(sSpecial.IndexOf("."));
+                    short iSpecial;
 
-                    if (Convert.ToInt16(sSpecial) == 0)
+                    if (Int16.TryParse(sSpecial, out iSpecial) && iSpecial == 0)
                     {
 
                         iFirst = sURL1.LastIndexOf(".");
@@ -922,9 +933,10 @@ namespace FileDownloader
             string x;
 
             // Only source 0, used on close, rewrites a counter, and only for the first queue
-            // entry. It stores iCurrentLoop - 1 because the loop was already advanced past the
-            // file in progress. A negative result is stored as 0.
-            if ((iSource == 0) && (StaticVariables.sFileContents != "") && (StaticVariables.sFileContents != null) && (StaticVariables.sFileContents != "\r\n"))
+            // entry while its series is the one downloading. It stores iCurrentLoop - 1 because
+            // the loop was already advanced past the file in progress. A negative result is
+            // stored as 0.
+            if ((iSource == 0) && StaticVariables.bDownloaderRunning && (StaticVariables.sFileContents != "") && (StaticVariables.sFileContents != null) && (StaticVariables.sFileContents != "\r\n"))
             {
                 first = StaticVariables.sFileContents.IndexOf("/?");
                 first = StaticVariables.sFileContents.IndexOf("/?", first+2);
@@ -1078,6 +1090,7 @@ namespace FileDownloader
             StaticVariables.iNumberChars = 0;
             StaticVariables.iNoOfFiles = 0;
             StaticVariables.sFileContents = "";
+            StaticVariables.bDownloaderRunning = false;
             label_queue_size.Text = "0";
             listBox_URLList.Items.Clear();
             listBox_Status.Items.Add("List cleared");
@@ -1177,7 +1190,7 @@ namespace FileDownloader
                     AddKeyPressed();
                 }
             }
-            else
+            else if (e.KeyValue == 13)
             {
                 listBox_Status.Items.Add("Nothing to add!");
                 listBox_Status.SelectedIndex = listBox_Status.Items.Count - 1;
@@ -1718,7 +1731,9 @@ namespace FileDownloader
         /// </summary>
         private void DownloadFile_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (StaticVariables.bServerError)
+            // An exception thrown before the worker's try block, e.g. for a malformed address,
+            // arrives as e.Error and counts as a failure too.
+            if (StaticVariables.bServerError || e.Error != null)
             {
                 timer1.Enabled = false;
                 DownloadFile.Dispose();

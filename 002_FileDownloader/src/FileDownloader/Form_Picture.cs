@@ -24,12 +24,12 @@ namespace FileDownloader
             // Singular wording is used only when exactly one file is left.
             if (iNoOfFiles - 1 != 1)
             {
-                // For example, iNoOfFiles 3 at 40 gives "2 files left - file 3 at 40%".
-                this.Text = "Picture preview - " + (iNoOfFiles - 1).ToString() + " files left - file " + iNoOfFiles.ToString() + " at " + iProgress.ToString() + "%";
+                // For example, iFile 1 of iNoOfFiles 3 at 40 gives "2 files left - file 1 at 40%".
+                this.Text = "Picture preview - " + (iNoOfFiles - 1).ToString() + " files left - file " + iFile.ToString() + " at " + iProgress.ToString() + "%";
             }
             else
             {
-                this.Text = "Picture preview - " + (iNoOfFiles - 1).ToString() + " file left - file " + iNoOfFiles.ToString() + " at " + iProgress.ToString() + "%";
+                this.Text = "Picture preview - " + (iNoOfFiles - 1).ToString() + " file left - file " + iFile.ToString() + " at " + iProgress.ToString() + "%";
             }
 
         }
