@@ -50,10 +50,20 @@ namespace FileDownloader.Tests
             SiteGrabber.Form_SiteGrabber grabber = Application.OpenForms.OfType<SiteGrabber.Form_SiteGrabber>().Last();
             grabber.Controls.Find("textBox_URL", true)[0].Text = server.BaseUrl + "page.htm";
             ((CheckBox)grabber.Controls.Find("checkBox_Images", true)[0]).Checked = true;
+            Run(grabber);
+            return grabber;
+        }
+
+        /// <summary>
+        /// Presses the grabber's Run and waits until Run is enabled again; returns the last status.
+        /// </summary>
+        private static string Run(SiteGrabber.Form_SiteGrabber grabber, int iMilliseconds = 20000)
+        {
             Button run = (Button)grabber.Controls.Find("RunWOrker", true)[0];
             run.PerformClick();
-            Window.Pump(() => run.Enabled);
-            return grabber;
+            Window.Pump(() => run.Enabled, iMilliseconds);
+            ListBox status = (ListBox)grabber.Controls.Find("listBox_Status", true)[0];
+            return status.Items[status.Items.Count - 1].ToString();
         }
 
         private static string[] Items(ListBox list)
@@ -434,16 +444,58 @@ namespace FileDownloader.Tests
         [Fact]
         public void GrabberSendsTheLinkedPicturesToTheQueue()
         {
-            Pictures(2, "pics");
-            server.Files["/page.htm"] = System.Text.Encoding.ASCII.GetBytes("<html><a href=\"pics/001.jpg\">one</a> <a href='pics/002.jpg'>two</a> <a href=\"about.htm\">about</a></html>");
+            Pictures(3, "pics");
+            server.Files["/page.htm"] = System.Text.Encoding.ASCII.GetBytes("<html><a href=\"pics/001.jpg\">one</a> <a href=\"" + server.BaseUrl + "pics/003.jpg\">three</a> <a href='pics/002.jpg'>two</a> <a href=\"about.htm\">about</a></html>");
             using (Window window = new Window("http://h/a/001.jpg/?http://h/a/005.jpg/?0\r\n\r\n"))
             {
                 SiteGrabber.Form_SiteGrabber grabber = Grab(window);
 
-                Assert.Equal(new[] { "http://h/a/001.jpg", server.BaseUrl + "pics/001.jpg", server.BaseUrl + "pics/002.jpg" }, Items(window.Find<ListBox>("listBox_URLList")));
-                Assert.Equal("7", window.Text("label_queue_size"));
+                Assert.Equal(new[] { "http://h/a/001.jpg", server.BaseUrl + "pics/001.jpg", server.BaseUrl + "pics/003.jpg", server.BaseUrl + "pics/002.jpg" }, Items(window.Find<ListBox>("listBox_URLList")));
+                Assert.Equal("8", window.Text("label_queue_size"));
                 ListBox status = (ListBox)grabber.Controls.Find("listBox_Status", true)[0];
                 Assert.Equal("Grab successful", status.Items[status.Items.Count - 1]);
+                grabber.Close();
+            }
+        }
+
+        [Fact]
+        public void GrabberLeavesARelativeBaseAndEndsWithNoSearchMode()
+        {
+            Pictures(1, "pics");
+            server.Files["/page.htm"] = System.Text.Encoding.ASCII.GetBytes("<head><base href=\"/\"></head><a href=\"pics/001.jpg\">one</a>");
+            using (Window window = new Window())
+            {
+                SiteGrabber.Form_SiteGrabber grabber = Grab(window);
+                Assert.Equal(new[] { server.BaseUrl + "pics/001.jpg" }, Items(window.Find<ListBox>("listBox_URLList")));
+
+                ((CheckBox)grabber.Controls.Find("checkBox_href", true)[0]).Checked = false;
+                Assert.Equal("Grab failed!", Run(grabber, 5000));
+                grabber.Close();
+            }
+        }
+
+        [Fact]
+        public void GrabberTimeoutKeepsRunOffUntilTheGrabHasEnded()
+        {
+            Pictures(1, "pics");
+            server.Files["/page.htm"] = System.Text.Encoding.ASCII.GetBytes("<a href=\"pics/001.jpg\">one</a>");
+            server.sHeld = "/page.htm";
+            using (Window window = new Window())
+            {
+                window.Menu("grabberToolStripMenuItem");
+                SiteGrabber.Form_SiteGrabber grabber = Application.OpenForms.OfType<SiteGrabber.Form_SiteGrabber>().Last();
+                ((Timer)grabber.GetType().GetField("timer_DownloadTimeout", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(grabber)).Interval = 200;
+                grabber.Controls.Find("textBox_URL", true)[0].Text = server.BaseUrl + "page.htm";
+                ((CheckBox)grabber.Controls.Find("checkBox_Images", true)[0]).Checked = true;
+
+                Assert.Equal("Error - Timeout", Run(grabber, 2000));
+                Button run = (Button)grabber.Controls.Find("RunWOrker", true)[0];
+                Assert.False(run.Enabled);
+                run.PerformClick();
+
+                server.Release.Set();
+                Window.Pump(() => run.Enabled);
+                Assert.Equal(new[] { server.BaseUrl + "pics/001.jpg" }, Items(window.Find<ListBox>("listBox_URLList")));
                 grabber.Close();
             }
         }

@@ -200,14 +200,16 @@ namespace SiteGrabber
 
         /// <summary>
         /// Runs on the worker thread. Progress codes: 1 page HTML, 2 status text, 3 file URL.
-        /// ProgressChanged handles only 2 and 3.
+        /// ProgressChanged handles only 2 and 3. The page address comes in e.Argument, read from
+        /// the text box on the UI thread.
         /// </summary>
         private void DownloadHTML_DoWork(object sender, DoWorkEventArgs e)
         {
             string sFullURl = null;
+            string sURL = (string)e.Argument;
             StringBuilder sb = new StringBuilder();
             byte[] buffer = new byte[8192];
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(textBox_URL.Text);
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(sURL);
 
             //1 send html 2 send status 3 send URL
 
@@ -255,13 +257,13 @@ namespace SiteGrabber
                 DownloadHTML.ReportProgress(2, "Page download OK");
 
                 //Keep an URL for base construct 
-                if (textBox_URL.Text.Length == textBox_URL.Text.LastIndexOf("/") + 1)
+                if (sURL.Length == sURL.LastIndexOf("/") + 1)
                 {
-                    sFullURl = textBox_URL.Text;
+                    sFullURl = sURL;
                 }
                 else
                 {
-                    sFullURl = textBox_URL.Text.Remove(textBox_URL.Text.LastIndexOf("/") + 1);
+                    sFullURl = sURL.Remove(sURL.LastIndexOf("/") + 1);
                 }
 
                 //Remove variable extension           
@@ -279,14 +281,16 @@ namespace SiteGrabber
                 string sPage2 = sPage;
                 sPage = sPage.ToLower();
 
-                //Find base here!
-                if (sPage.IndexOf("base href") != -1)
+                //Find base here! Only a base whose tag holds an http or https address is taken;
+                //any other, a relative one, leaves the page's own address.
+                int iBase = sPage.IndexOf("base href");
+                if (iBase != -1 && sPage2.IndexOf("http", iBase) != -1 && sPage2.IndexOf("http", iBase) < sPage.IndexOf(">", iBase))
                 {
                     int iStart = 0;
                     string sSpo = "";
-                    sFullURl = sPage2.Remove(0, sPage.IndexOf("base href"));
+                    sFullURl = sPage2.Remove(0, iBase);
 
-                    iStart = sFullURl.IndexOf("http://");
+                    iStart = sFullURl.IndexOf("http");
                     int iEq = sFullURl.IndexOf("=");
                     if (iStart - iEq > 1)
                     {
@@ -298,7 +302,7 @@ namespace SiteGrabber
                     }
                     else
                     {
-                        sFullURl = sFullURl.Remove(0, sFullURl.IndexOf("http://"));
+                        sFullURl = sFullURl.Remove(0, iStart);
                         sFullURl = sFullURl.Remove(sFullURl.IndexOf(">"));
                     }
                 }
@@ -312,7 +316,8 @@ namespace SiteGrabber
                 // ends when no link is left or the first probe fails.
                 while (i != -1 && bError == false)
                 {
-                    i = 1;
+                    // With neither search mode checked no link is searched, and the loop ends.
+                    i = -1;
                     int iSlen = 0;
 
                     //Single search href
@@ -338,7 +343,10 @@ namespace SiteGrabber
                         sPage = sPage.Remove(0, i + iSlen);
                         sPage2 = sPage2.Remove(0, i + iSlen);
                         // Only the tag text up to ">" is kept before quotes are stripped.
-                        sFile = sFile.Remove(sFile.IndexOf(">"));
+                        if (sFile.IndexOf(">") != -1)
+                        {
+                            sFile = sFile.Remove(sFile.IndexOf(">"));
+                        }
 
                         if (sFile.IndexOf("\"") != -1)
                         {
@@ -396,10 +404,13 @@ namespace SiteGrabber
                                 sFile = sFile.Remove(0, 1);
                             }
 
+                            // A full address is sent as it is. The base stays for the
+                            // relative links after it.
+                            string sBase = sFullURl;
                             if (sFile.IndexOf("http") != -1)
                             {
                                 //Url present - sFullUrl not needed
-                                sFullURl = "";
+                                sBase = "";
                             }
 
 
@@ -422,9 +433,9 @@ namespace SiteGrabber
                             {
                                 //Only for first file, set url if base not found
                                 DownloadHTML.ReportProgress(2, "Checking URL");
-                                // Only the first accepted file probes the server. The base it
-                                // finds is reused unchecked for every later file.
-                                if (bNoLoop == true)
+                                // Only the first accepted file that takes the base probes the
+                                // server. The base it finds is reused unchecked for every later file.
+                                if (bNoLoop == true && sBase == sFullURl)
                                 {
                                     string lisUrl = ""; ;
                                     if (checkBox_Images.Checked)
@@ -463,7 +474,7 @@ namespace SiteGrabber
                                 else
                                 {
                                     //Again, construct URL and send to main form
-                                    string SendThis = sFullURl + sFile;
+                                    string SendThis = sBase + sFile;
                                     if (SendThis.IndexOf("http") == 0)
                                     {
                                         bNoFile = true;
@@ -505,11 +516,11 @@ namespace SiteGrabber
                 ShowStatus("Grab started");
                 StaticVariables.bClicked = false;
                 RunWOrker.Enabled = false;
-                // The designer sets the timeout to 30 s. The tick re-enables Run and reports a
-                // timeout.
+                // The designer sets the timeout to 30 s. The tick reports a timeout, and Run
+                // comes back once the grab has ended.
                 timer_DownloadTimeout.Enabled = true;
                 DownloadHTML.Dispose();
-                DownloadHTML.RunWorkerAsync();
+                DownloadHTML.RunWorkerAsync(textBox_URL.Text);
             }
             else if (textBox_URL.Text.IndexOf("http://") == -1 && (!checkBox_Images.Checked && !checkBox_Video.Checked))
             {
@@ -551,7 +562,7 @@ namespace SiteGrabber
         private void timer_DownloadTimeout_Tick(object sender, EventArgs e)
         {
             if (DownloadHTML.IsBusy) DownloadHTML.CancelAsync();
-            RunWOrker.Enabled = true;
+            RunWOrker.Enabled = !DownloadHTML.IsBusy;
             timer_DownloadTimeout.Enabled = false;
             DownloadHTML.Dispose();
             ShowStatus("Error - Timeout");
