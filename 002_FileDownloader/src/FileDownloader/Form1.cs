@@ -376,8 +376,8 @@ namespace FileDownloader
             Properties.Settings.Default["DownloadedData"] = StaticVariables.iTotalDownloadedData;
             Properties.Settings.Default["DownloadedFiles"] = StaticVariables.iTotalDownloadedFiles;
             Properties.Settings.Default.Save();
-            // Source 0 rewrites the first entry's counter from iCurrentLoop before saving, so the
-            // next session resumes there.
+            // Source 0 rewrites the first entry's counter from iCurrentLoop before saving, while
+            // its series is downloading, so the next session resumes there.
             saveQueueFile(0);
 
         }
