@@ -92,7 +92,7 @@ namespace FileDownloader.Tests
 
         public void Add(string sURL1, string sURL2)
         {
-            Click("button1");
+            Click("button_clear_url");
             Find<TextBox>("textBox_url").Text = sURL1;
             Find<TextBox>("textBox_url2").Text = sURL2;
             Click("button_add");

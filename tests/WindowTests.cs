@@ -94,7 +94,7 @@ namespace FileDownloader.Tests
                 Assert.Contains("http://h/a/001.jpg/?http://h/a/005.jpg/?0", File.ReadAllText("history.txt"));
                 Assert.Equal("Added http://h/a/001", window.Status().Last());
 
-                window.Click("button1");
+                window.Click("button_clear_url");
                 Assert.Equal("", window.Text("textBox_url") + window.Text("textBox_url2"));
                 window.Click("button_add");
                 Window.Raise(window.Find<TextBox>("textBox_url"), "OnKeyDown", new KeyEventArgs(Keys.Enter));
@@ -571,7 +571,7 @@ namespace FileDownloader.Tests
                 window.Click("button_start");
                 Window.Pump(() => server.Count("/img/002.jpg") == 1);
 
-                window.Menu("mDIToolStripMenuItem");
+                window.Menu("exitToolStripMenuItem");
 
                 Assert.False(window.Form.Visible);
                 Assert.StartsWith(series[0] + "/?" + series[1] + "/?1\r\n", File.ReadAllText("files.txt"));
@@ -583,7 +583,7 @@ namespace FileDownloader.Tests
                 Window.Pump(() => !Form1.StaticVariables.bWorkerBusy);
 
                 window.Open();
-                window.Menu("mDIToolStripMenuItem");
+                window.Menu("exitToolStripMenuItem");
                 Assert.StartsWith(series[0] + "/?" + series[1] + "/?1\r\n", File.ReadAllText("files.txt"));
             }
         }
@@ -603,7 +603,7 @@ namespace FileDownloader.Tests
                 server.Release.Set();
                 Window.Pump(() => !Form1.StaticVariables.bWorkerBusy);
 
-                window.Menu("mDIToolStripMenuItem");
+                window.Menu("exitToolStripMenuItem");
 
                 Assert.Equal("http://h/b/01.jpg/?http://h/b/03.jpg/?0\r\n\r\n", File.ReadAllText("files.txt"));
             }

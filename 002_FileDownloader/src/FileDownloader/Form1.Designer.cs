@@ -12,10 +12,10 @@ namespace FileDownloader
             this.timer1 = new System.Windows.Forms.Timer(this.components);
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.startToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.stopToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-            this.mDIToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ViewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.pictureToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.SettingsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -33,7 +33,7 @@ namespace FileDownloader
             this.checkBox_referral = new System.Windows.Forms.CheckBox();
             this.textBox_ReferralURL = new System.Windows.Forms.TextBox();
             this.checkBox_duplicate_url = new System.Windows.Forms.CheckBox();
-            this.button1 = new System.Windows.Forms.Button();
+            this.button_clear_url = new System.Windows.Forms.Button();
             this.textBox_url = new System.Windows.Forms.TextBox();
             this.label3 = new System.Windows.Forms.Label();
             this.textBox_url2 = new System.Windows.Forms.TextBox();
@@ -81,20 +81,20 @@ namespace FileDownloader
             // fileToolStripMenuItem
             // 
             this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem1,
+            this.startToolStripMenuItem,
             this.stopToolStripMenuItem,
             this.toolStripSeparator1,
-            this.mDIToolStripMenuItem});
+            this.exitToolStripMenuItem});
             this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
             this.fileToolStripMenuItem.Size = new System.Drawing.Size(35, 20);
             this.fileToolStripMenuItem.Text = "File";
             // 
-            // toolStripMenuItem1
+            // startToolStripMenuItem
             // 
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(109, 22);
-            this.toolStripMenuItem1.Text = "Start";
-            this.toolStripMenuItem1.Click += new System.EventHandler(this.button_start_Click);
+            this.startToolStripMenuItem.Name = "startToolStripMenuItem";
+            this.startToolStripMenuItem.Size = new System.Drawing.Size(109, 22);
+            this.startToolStripMenuItem.Text = "Start";
+            this.startToolStripMenuItem.Click += new System.EventHandler(this.button_start_Click);
             // 
             // stopToolStripMenuItem
             // 
@@ -108,12 +108,12 @@ namespace FileDownloader
             this.toolStripSeparator1.Name = "toolStripSeparator1";
             this.toolStripSeparator1.Size = new System.Drawing.Size(106, 6);
             // 
-            // mDIToolStripMenuItem
+            // exitToolStripMenuItem
             // 
-            this.mDIToolStripMenuItem.Name = "mDIToolStripMenuItem";
-            this.mDIToolStripMenuItem.Size = new System.Drawing.Size(109, 22);
-            this.mDIToolStripMenuItem.Text = "Exit";
-            this.mDIToolStripMenuItem.Click += new System.EventHandler(this.mDIToolStripMenuItem_Click);
+            this.exitToolStripMenuItem.Name = "exitToolStripMenuItem";
+            this.exitToolStripMenuItem.Size = new System.Drawing.Size(109, 22);
+            this.exitToolStripMenuItem.Text = "Exit";
+            this.exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
             // 
             // ViewToolStripMenuItem
             // 
@@ -221,7 +221,7 @@ namespace FileDownloader
             this.groupBox2.Controls.Add(this.checkBox_referral);
             this.groupBox2.Controls.Add(this.textBox_ReferralURL);
             this.groupBox2.Controls.Add(this.checkBox_duplicate_url);
-            this.groupBox2.Controls.Add(this.button1);
+            this.groupBox2.Controls.Add(this.button_clear_url);
             this.groupBox2.Controls.Add(this.textBox_url);
             this.groupBox2.Controls.Add(this.label3);
             this.groupBox2.Controls.Add(this.textBox_url2);
@@ -252,7 +252,7 @@ namespace FileDownloader
             this.textBox_ReferralURL.Name = "textBox_ReferralURL";
             this.textBox_ReferralURL.Size = new System.Drawing.Size(410, 20);
             this.textBox_ReferralURL.TabIndex = 7;
-            this.textBox_ReferralURL.TextChanged += new System.EventHandler(this.checkBox1_TextChanged);
+            this.textBox_ReferralURL.TextChanged += new System.EventHandler(this.textBox_ReferralURL_TextChanged);
             // 
             // checkBox_duplicate_url
             // 
@@ -267,15 +267,15 @@ namespace FileDownloader
             this.checkBox_duplicate_url.UseVisualStyleBackColor = true;
             this.checkBox_duplicate_url.CheckedChanged += new System.EventHandler(this.checkBox_duplicate_url_CheckedChanged);
             // 
-            // button1
+            // button_clear_url
             // 
-            this.button1.Location = new System.Drawing.Point(6, 19);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(52, 23);
-            this.button1.TabIndex = 2;
-            this.button1.Text = "Clear";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.button_clear_url.Location = new System.Drawing.Point(6, 19);
+            this.button_clear_url.Name = "button_clear_url";
+            this.button_clear_url.Size = new System.Drawing.Size(52, 23);
+            this.button_clear_url.TabIndex = 2;
+            this.button_clear_url.Text = "Clear";
+            this.button_clear_url.UseVisualStyleBackColor = true;
+            this.button_clear_url.Click += new System.EventHandler(this.button_clear_url_Click);
             // 
             // textBox_url
             // 
@@ -285,7 +285,7 @@ namespace FileDownloader
             this.textBox_url.TabIndex = 0;
             this.textBox_url.TextChanged += new System.EventHandler(this.textBox_url_TextChanged);
             this.textBox_url.KeyDown += new System.Windows.Forms.KeyEventHandler(this.textBox_url_KeyDown);
-            this.textBox_url.MouseClick += new System.Windows.Forms.MouseEventHandler(this.textBox_url_MouseDown);
+            this.textBox_url.MouseClick += new System.Windows.Forms.MouseEventHandler(this.textBox_url_MouseClick);
             // 
             // label3
             // 
@@ -509,7 +509,7 @@ namespace FileDownloader
         private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem statisticToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem proxyToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem mDIToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem pictureToolStripMenuItem;
         private System.Windows.Forms.Button button_clear;
         private System.Windows.Forms.Label label14;
@@ -517,7 +517,7 @@ namespace FileDownloader
         private System.Windows.Forms.CheckBox checkBox_referral;
         private System.Windows.Forms.TextBox textBox_ReferralURL;
         private System.Windows.Forms.CheckBox checkBox_duplicate_url;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button button_clear_url;
         private System.Windows.Forms.TextBox textBox_url;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.TextBox textBox_url2;
@@ -536,7 +536,7 @@ namespace FileDownloader
         private System.Windows.Forms.Button button_browse;
         private System.Windows.Forms.TextBox textBox_local_folder;
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem startToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem stopToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;

@@ -1071,7 +1071,7 @@ namespace FileDownloader
             AddKeyPressed();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void button_clear_url_Click(object sender, EventArgs e)
         {
             StaticVariables.bTextCleared = true;
             textBox_url.Text = "";
@@ -1228,12 +1228,12 @@ namespace FileDownloader
 
         }
 
-        private void textBox_url_MouseDown(object sender, MouseEventArgs e)
+        private void textBox_url_MouseClick(object sender, MouseEventArgs e)
         {
             StaticVariables.sOldURL1 = textBox_url.Text;
         }
 
-        private void checkBox1_TextChanged(object sender, EventArgs e)
+        private void textBox_ReferralURL_TextChanged(object sender, EventArgs e)
         {
             if (checkBox_referral.Checked)
             {
@@ -1346,7 +1346,7 @@ namespace FileDownloader
             picDisplay.Show();
         }
 
-        private void mDIToolStripMenuItem_Click(object sender, EventArgs e)
+        private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.Close();
         }
