@@ -57,7 +57,7 @@ namespace FileDownloader
             public static string sOutFileName = "";
             public static string sReferralURL;
 
-            public static long iFileSize;
+            public static long iLastTransferedTotal;
             public static long iTransferedTotal;
             public static long iSpeed;
             public static long iTotalDownloadedFiles;
@@ -440,14 +440,13 @@ namespace FileDownloader
         private void timer1_Tick(object sender, EventArgs e)
         {
             // Runs every 500 ms (timer1.Interval). The bytes added since the last tick, divided by
-            // 500, give bytes per millisecond, which is roughly Kb/s. That figure is averaged with
-            // the previous speed to smooth it. For example, an old speed of 100 and 60000 new
-            // bytes give 120, and (100 + 120) / 2 = 110.
-            StaticVariables.iSpeed = StaticVariables.iSpeed + (StaticVariables.iTransferedTotal - StaticVariables.iFileSize) / 500;
+            // the interval, give bytes per millisecond, which is roughly Kb/s. That figure is
+            // averaged with the previous speed to smooth it. For example, an old speed of 100 and
+            // 60000 new bytes give 120, and (100 + 120) / 2 = 110.
+            StaticVariables.iSpeed = StaticVariables.iSpeed + (StaticVariables.iTransferedTotal - StaticVariables.iLastTransferedTotal) / timer1.Interval;
             StaticVariables.iSpeed = StaticVariables.iSpeed / 2;
-            // Remembers the byte count for the next tick. iFileSize serves as the previous-tick
-            // marker here, not as a file size.
-            StaticVariables.iFileSize = StaticVariables.iTransferedTotal;
+            // Remembers the byte count for the next tick.
+            StaticVariables.iLastTransferedTotal = StaticVariables.iTransferedTotal;
         }
 #endregion
 
@@ -465,12 +464,12 @@ namespace FileDownloader
             int iSecond;
             int iDiff = 0;
             int iString1 = 0;
-            int iType1;
+            int iFileType;
 
             string sURL1;
             string sURL2;
             string sFile;
-            string sDefaultDir;
+            string sURLStart;
             string sEnd;
             string x, y;
 
@@ -486,15 +485,15 @@ namespace FileDownloader
             x = x.ToLower();
             if ((String.Compare(x, "jpg") == 0) || (String.Compare(x, "jpeg") == 0) || (String.Compare(x, "gif") == 0) || (String.Compare(x, "png") == 0))
             {
-                iType1 = 0;
+                iFileType = 0;
             }
             else if ((String.Compare(x, "wmv") == 0) || (String.Compare(x, "avi") == 0) || (String.Compare(x, "mpg") == 0) || (String.Compare(x, "mov") == 0) || (String.Compare(x, "mpeg") == 0))
             {
-                iType1 = 1;
+                iFileType = 1;
             }
             else
             {
-                iType1 = 2;
+                iFileType = 2;
             }
 
 
@@ -755,7 +754,7 @@ namespace FileDownloader
                         iString1a++;
                     }
 
-                    sDefaultDir = "";
+                    sURLStart = "";
                     x = "";
                     y = "";
                     sFile = "";
@@ -806,7 +805,7 @@ namespace FileDownloader
 
 
 
-                        sDefaultDir = sURL1.Remove(iDiff - 1);
+                        sURLStart = sURL1.Remove(iDiff - 1);
                         y = sURL2.Remove(0, iString2);
                         x = sURL1.Remove(iString1a - 1);
                         x = x.Remove(0, iDiff - 1);
@@ -818,7 +817,7 @@ namespace FileDownloader
                     }
                     else
                     {
-                        sDefaultDir = sURL1.Remove(iDiff - 1);
+                        sURLStart = sURL1.Remove(iDiff - 1);
                         y = sURL2.Remove(0, iString2);
                         x = sURL1.Remove(iString2);
                         x = x.Remove(0, iDiff - 1);
@@ -843,7 +842,7 @@ namespace FileDownloader
                         iFirst = sURL1.LastIndexOf(".");
                         StaticVariables.sFileEnding = sURL1.Remove(0, iFirst);
                         StaticVariables.iFirstFileNumber = Convert.ToInt32(x);
-                        StaticVariables.sURLStart = sDefaultDir;
+                        StaticVariables.sURLStart = sURLStart;
                         StaticVariables.sURLEnd = y;
                         StaticVariables.iNumberChars = iNoChars;
 
@@ -888,12 +887,12 @@ namespace FileDownloader
                 //Additional info for type
                 StaticVariables.bFileIsPicture = false;
 
-                if (iType1 == 0)
+                if (iFileType == 0)
                 {
                     StaticVariables.sFolderName = "Pictures\\" + StaticVariables.sFolderName;
                     StaticVariables.bFileIsPicture = true;
                 }
-                else if (iType1 == 1)
+                else if (iFileType == 1)
                 {
                     StaticVariables.sFolderName = "Videos\\" + StaticVariables.sFolderName;
                 }
@@ -988,7 +987,7 @@ namespace FileDownloader
             if ((StaticVariables.iCurrentLoop < StaticVariables.iNoOfFiles + 1) && !StaticVariables.bPause)
             {
 
-                StaticVariables.iFileSize = 0;
+                StaticVariables.iLastTransferedTotal = 0;
 
                 //Make file name
                 iDiff = StaticVariables.iCurrentLoop + StaticVariables.iFirstFileNumber;
@@ -1267,7 +1266,6 @@ namespace FileDownloader
             if (e.KeyValue == 46 && listBox_URLList.SelectedItem != null)
             {
                 int first;
-                int order;
                 int second;
                 int iThird;
                 int iFourth;
@@ -1275,9 +1273,6 @@ namespace FileDownloader
                 string sOld;
                 string sRetrieve;
                 string sCheck;
-
-                order = listBox_URLList.SelectedIndex;
-
 
                 sOld = listBox_URLList.SelectedItem.ToString();
 
@@ -1413,7 +1408,6 @@ namespace FileDownloader
             int second;
             int iThird;
             int iFourth;
-            int iNotChanging;
 
             string sOld;
             string sRetrieve;
@@ -1430,7 +1424,6 @@ namespace FileDownloader
 
             //Get URL
             order = listBox_URLList.SelectedIndex;
-            iNotChanging = order;
             sOld = listBox_URLList.SelectedItem.ToString();
             listBox_URLList.Items.Remove(sOld);
 
@@ -1491,7 +1484,7 @@ namespace FileDownloader
 
             StaticVariables.sFileContents = sHead + sRetrieveURL1 + "/?" + sRetrieveURL2 + "/?0\r\n" + sTail;
 
-            listBox_URLList.Items.Insert(iNotChanging, sRetrieveURL1);
+            listBox_URLList.Items.Insert(order, sRetrieveURL1);
         }
 
         //Background downloader
@@ -1551,14 +1544,13 @@ namespace FileDownloader
                 System.Net.HttpWebResponse objResponse = (System.Net.HttpWebResponse)objRequest.GetResponse();
 
                 string sLastFileServer = objResponse.ResponseUri.AbsoluteUri;
-                string sCurrentRequest = sCurrentFile;
 
                 string sLastFile = sLastFileServer.Remove(0, sLastFileServer.LastIndexOf("/"));
-                string sCurrentFile1 = sCurrentRequest.Remove(0, sCurrentRequest.LastIndexOf("/"));
+                string sRequestedFile = sCurrentFile.Remove(0, sCurrentFile.LastIndexOf("/"));
 
                 // If the final response address, after any redirect, ends in a different file name
                 // than the one requested, nothing is written and the file counts as an error.
-                if (String.Compare(sLastFile, sCurrentFile1) != 0)
+                if (String.Compare(sLastFile, sRequestedFile) != 0)
                 {
                     StaticVariables.bServerError = true;
                     DownloadFile.ReportProgress(0, "Error: response file does not match request");
