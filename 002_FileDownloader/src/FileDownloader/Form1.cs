@@ -1184,12 +1184,12 @@ namespace FileDownloader
             // Enter adds the URLs only when both boxes differ in length by at most one character.
             if ((textBox_url2.Text != "" && textBox_url2.Text != null) && ((textBox_url2.Text.Length - textBox_url.Text.Length) < 2) && ((textBox_url2.Text.Length - textBox_url.Text.Length) > -2))
             {
-                if (e.KeyValue == 13)
+                if (e.KeyCode == Keys.Return)
                 {
                     AddKeyPressed();
                 }
             }
-            else if (e.KeyValue == 13)
+            else if (e.KeyCode == Keys.Return)
             {
                 listBox_Status.Items.Add("Nothing to add!");
                 listBox_Status.SelectedIndex = listBox_Status.Items.Count - 1;
@@ -1200,7 +1200,7 @@ namespace FileDownloader
 
         private void textBox_url2_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Return)
             {
                 AddKeyPressed();
             }
@@ -1258,12 +1258,12 @@ namespace FileDownloader
         }
 
         /// <summary>
-        /// Delete key (46) removes the selected series from the queue and takes its remaining file
+        /// The Delete key removes the selected series from the queue and takes its remaining file
         /// count off the queue size.
         /// </summary>
         private void listBox_URLList_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 46 && listBox_URLList.SelectedItem != null)
+            if (e.KeyCode == Keys.Delete && listBox_URLList.SelectedItem != null)
             {
                 int first;
                 int second;
