@@ -59,7 +59,7 @@ namespace FileDownloader.Tests
         /// </summary>
         private static string Run(SiteGrabber.Form_SiteGrabber grabber, int iMilliseconds = 20000)
         {
-            Button run = (Button)grabber.Controls.Find("RunWOrker", true)[0];
+            Button run = (Button)grabber.Controls.Find("button_Run", true)[0];
             run.PerformClick();
             Window.Pump(() => run.Enabled, iMilliseconds);
             ListBox status = (ListBox)grabber.Controls.Find("listBox_Status", true)[0];
@@ -489,7 +489,7 @@ namespace FileDownloader.Tests
                 ((CheckBox)grabber.Controls.Find("checkBox_Images", true)[0]).Checked = true;
 
                 Assert.Equal("Error - Timeout", Run(grabber, 2000));
-                Button run = (Button)grabber.Controls.Find("RunWOrker", true)[0];
+                Button run = (Button)grabber.Controls.Find("button_Run", true)[0];
                 Assert.False(run.Enabled);
                 run.PerformClick();
 

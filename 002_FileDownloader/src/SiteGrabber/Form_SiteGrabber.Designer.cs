@@ -34,7 +34,7 @@ namespace SiteGrabber
             this.textBox_URL = new System.Windows.Forms.TextBox();
             this.listBox_Status = new System.Windows.Forms.ListBox();
             this.DownloadHTML = new System.ComponentModel.BackgroundWorker();
-            this.RunWOrker = new System.Windows.Forms.Button();
+            this.button_Run = new System.Windows.Forms.Button();
             this.timer_DownloadTimeout = new System.Windows.Forms.Timer(this.components);
             this.checkBox_Images = new System.Windows.Forms.CheckBox();
             this.checkBox_Video = new System.Windows.Forms.CheckBox();
@@ -81,15 +81,15 @@ namespace SiteGrabber
             this.DownloadHTML.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.DownloadHTML_RunWorkerCompleted);
             this.DownloadHTML.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.DownloadHTML_ProgressChanged);
             // 
-            // RunWOrker
+            // button_Run
             // 
-            this.RunWOrker.Location = new System.Drawing.Point(10, 110);
-            this.RunWOrker.Name = "RunWOrker";
-            this.RunWOrker.Size = new System.Drawing.Size(75, 23);
-            this.RunWOrker.TabIndex = 14;
-            this.RunWOrker.Text = "Run";
-            this.RunWOrker.UseVisualStyleBackColor = true;
-            this.RunWOrker.Click += new System.EventHandler(this.button1_Click);
+            this.button_Run.Location = new System.Drawing.Point(10, 110);
+            this.button_Run.Name = "button_Run";
+            this.button_Run.Size = new System.Drawing.Size(75, 23);
+            this.button_Run.TabIndex = 14;
+            this.button_Run.Text = "Run";
+            this.button_Run.UseVisualStyleBackColor = true;
+            this.button_Run.Click += new System.EventHandler(this.button_Run_Click);
             // 
             // timer_DownloadTimeout
             // 
@@ -169,7 +169,7 @@ namespace SiteGrabber
             this.ClientSize = new System.Drawing.Size(297, 216);
             this.Controls.Add(this.groupBox2);
             this.Controls.Add(this.groupBox1);
-            this.Controls.Add(this.RunWOrker);
+            this.Controls.Add(this.button_Run);
             this.Controls.Add(this.listBox_Status);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.textBox_URL);
@@ -196,7 +196,7 @@ namespace SiteGrabber
         private System.Windows.Forms.TextBox textBox_URL;
         private System.Windows.Forms.ListBox listBox_Status;
         private System.ComponentModel.BackgroundWorker DownloadHTML;
-        private System.Windows.Forms.Button RunWOrker;
+        private System.Windows.Forms.Button button_Run;
         private System.Windows.Forms.Timer timer_DownloadTimeout;
         private System.Windows.Forms.CheckBox checkBox_Images;
         private System.Windows.Forms.CheckBox checkBox_Video;

@@ -167,7 +167,7 @@ namespace SiteGrabber
         /// </summary>
         private void textBox_URL_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return && RunWOrker.Enabled == true)
+            if (e.KeyCode == Keys.Return && button_Run.Enabled == true)
             {
                 StartGrab();
             }
@@ -205,7 +205,7 @@ namespace SiteGrabber
         /// </summary>
         private void DownloadHTML_DoWork(object sender, DoWorkEventArgs e)
         {
-            string sFullURl = null;
+            string sFullURL = null;
             string sURL = (string)e.Argument;
             StringBuilder sb = new StringBuilder();
             byte[] buffer = new byte[8192];
@@ -249,7 +249,7 @@ namespace SiteGrabber
 
 
             //Retrive HTML and close timer
-            string sPage = sb.ToString(); ;
+            string sPage = sb.ToString();
                  
             timer_DownloadTimeout.Enabled = false;
 
@@ -259,18 +259,18 @@ namespace SiteGrabber
                 //Keep an URL for base construct 
                 if (sURL.Length == sURL.LastIndexOf("/") + 1)
                 {
-                    sFullURl = sURL;
+                    sFullURL = sURL;
                 }
                 else
                 {
-                    sFullURl = sURL.Remove(sURL.LastIndexOf("/") + 1);
+                    sFullURL = sURL.Remove(sURL.LastIndexOf("/") + 1);
                 }
 
                 //Remove variable extension           
-                int mt = sFullURl.IndexOf("/?"); ;
-                if (mt != -1)
+                int iQuery = sFullURL.IndexOf("/?");
+                if (iQuery != -1)
                 {
-                    sFullURl = sFullURl.Remove(mt+1);
+                    sFullURL = sFullURL.Remove(iQuery+1);
                 }
 
                 //Indexes and search strings
@@ -287,23 +287,23 @@ namespace SiteGrabber
                 if (iBase != -1 && sPage2.IndexOf("http", iBase) != -1 && sPage2.IndexOf("http", iBase) < sPage.IndexOf(">", iBase))
                 {
                     int iStart = 0;
-                    string sSpo = "";
-                    sFullURl = sPage2.Remove(0, iBase);
+                    string sQuote = "";
+                    sFullURL = sPage2.Remove(0, iBase);
 
-                    iStart = sFullURl.IndexOf("http");
-                    int iEq = sFullURl.IndexOf("=");
+                    iStart = sFullURL.IndexOf("http");
+                    int iEq = sFullURL.IndexOf("=");
                     if (iStart - iEq > 1)
                     {
-                        sSpo = sFullURl;
-                        sSpo = sSpo.Remove(0, iEq + 1);
-                        sSpo = sSpo.Remove(iStart - iEq - 1);
-                        sFullURl = sFullURl.Remove(0, sFullURl.IndexOf(sSpo) + sSpo.Length);
-                        sFullURl = sFullURl.Remove(sFullURl.IndexOf(sSpo));
+                        sQuote = sFullURL;
+                        sQuote = sQuote.Remove(0, iEq + 1);
+                        sQuote = sQuote.Remove(iStart - iEq - 1);
+                        sFullURL = sFullURL.Remove(0, sFullURL.IndexOf(sQuote) + sQuote.Length);
+                        sFullURL = sFullURL.Remove(sFullURL.IndexOf(sQuote));
                     }
                     else
                     {
-                        sFullURl = sFullURl.Remove(0, iStart);
-                        sFullURl = sFullURl.Remove(sFullURl.IndexOf(">"));
+                        sFullURL = sFullURL.Remove(0, iStart);
+                        sFullURL = sFullURL.Remove(sFullURL.IndexOf(">"));
                     }
                 }
                 //Indexes
@@ -332,7 +332,7 @@ namespace SiteGrabber
                         iSlen = 7;
                         // In img src mode there is no base, so only values that already start with
                         // "http" are sent.
-                        sFullURl = "";
+                        sFullURL = "";
                     }
 
                     //Remove HTML, search for links
@@ -406,10 +406,10 @@ namespace SiteGrabber
 
                             // A full address is sent as it is. The base stays for the
                             // relative links after it.
-                            string sBase = sFullURl;
+                            string sBase = sFullURL;
                             if (sFile.IndexOf("http") != -1)
                             {
-                                //Url present - sFullUrl not needed
+                                //Url present - sFullURL not needed
                                 sBase = "";
                             }
 
@@ -435,31 +435,31 @@ namespace SiteGrabber
                                 DownloadHTML.ReportProgress(2, "Checking URL");
                                 // Only the first accepted file that takes the base probes the
                                 // server. The base it finds is reused unchecked for every later file.
-                                if (bNoLoop == true && sBase == sFullURl)
+                                if (bNoLoop == true && sBase == sFullURL)
                                 {
-                                    string lisUrl = ""; ;
+                                    string sCheckedUrl = "";
                                     if (checkBox_Images.Checked)
                                     {
-                                        lisUrl = CheckUrl(sFullURl, sFile, "image");
+                                        sCheckedUrl = CheckUrl(sFullURL, sFile, "image");
                                     }
                                     // With both types checked, the server is probed twice and the
                                     // video result is kept.
                                     if (checkBox_Video.Checked)
                                     {
-                                        lisUrl = CheckUrl(sFullURl, sFile, "video");
+                                        sCheckedUrl = CheckUrl(sFullURL, sFile, "video");
                                     }
 
 
                                     bNoLoop = false;
                                     // "E" ends the loop after this pass. Because the base becomes
                                     // "E", this file is not sent.
-                                    if (lisUrl == "E")
+                                    if (sCheckedUrl == "E")
                                     {
                                         bError = true;
                                         DownloadHTML.ReportProgress(2, "URL error!");
                                     }
-                                    sFullURl = lisUrl;
-                                    string SendThis = sFullURl + sFile;
+                                    sFullURL = sCheckedUrl;
+                                    string SendThis = sFullURL + sFile;
                                     // bNoFile true means a matching file was found, even if its
                                     // URL was not sent.
                                     bNoFile = true;
@@ -515,7 +515,7 @@ namespace SiteGrabber
             {
                 ShowStatus("Grab started");
                 StaticVariables.bClicked = false;
-                RunWOrker.Enabled = false;
+                button_Run.Enabled = false;
                 // The designer sets the timeout to 30 s. The tick reports a timeout, and Run
                 // comes back once the grab has ended.
                 timer_DownloadTimeout.Enabled = true;
@@ -535,7 +535,7 @@ namespace SiteGrabber
                 ShowStatus("Error - no URL!");
             }
         }
-        private void button1_Click(object sender, EventArgs e)
+        private void button_Run_Click(object sender, EventArgs e)
         {
             StartGrab();
         }
@@ -555,14 +555,14 @@ namespace SiteGrabber
 
         private void DownloadHTML_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            RunWOrker.Enabled = true;
+            button_Run.Enabled = true;
             timer_DownloadTimeout.Enabled = false;
         }
 
         private void timer_DownloadTimeout_Tick(object sender, EventArgs e)
         {
             if (DownloadHTML.IsBusy) DownloadHTML.CancelAsync();
-            RunWOrker.Enabled = !DownloadHTML.IsBusy;
+            button_Run.Enabled = !DownloadHTML.IsBusy;
             timer_DownloadTimeout.Enabled = false;
             DownloadHTML.Dispose();
             ShowStatus("Error - Timeout");
