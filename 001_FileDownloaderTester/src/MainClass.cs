@@ -13,7 +13,6 @@ namespace FileDownloaderTester
 		[STAThread]
 		private static void Main()
 		{
-			Software installed = Software.TweakVI;
 			try
 			{
 				Application.EnableVisualStyles();
