@@ -1497,11 +1497,11 @@ namespace FileDownloader
             BytesCounter = 0;
             StaticVariables.iTransferedTotal = 0;
 
-            string sLocalDir = textBox_local_folder.Text + "\\" + StaticVariables.sFolderName + "\\" + StaticVariables.sCurrentFilename;
+            string sLocalFile = textBox_local_folder.Text + "\\" + StaticVariables.sFolderName + "\\" + StaticVariables.sCurrentFilename;
             // The address is read once at the start, because the UI thread may start preparing the
             // next file.
             string sCurrentFile = StaticVariables.sCurrentFile;
-            StaticVariables.sDisplayImage = sLocalDir;
+            StaticVariables.sDisplayImage = sLocalFile;
 
             // Request webfile
             System.Net.HttpWebRequest objRequest = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(sCurrentFile);
@@ -1561,7 +1561,7 @@ namespace FileDownloader
                     DownloadFile.ReportProgress(0, "Response recieved");
 
                     //Create File to disk, Overwrite existing file
-                    fs = new FileStream(sLocalDir, System.IO.FileMode.Create, FileAccess.Write);
+                    fs = new FileStream(sLocalFile, System.IO.FileMode.Create, FileAccess.Write);
 
                     //Get size of file
                     lFileLength = objResponse.ContentLength;
@@ -1647,7 +1647,7 @@ namespace FileDownloader
         {
             // Starts the speed timer with the first report. RunWorkerCompleted stops it again.
             timer1.Enabled = true;
-            int iBytes;
+            int iPercent;
 
             switch (e.ProgressPercentage)
             {
@@ -1680,17 +1680,17 @@ namespace FileDownloader
                     // Feeds the timer's speed calculation with the current byte count.
                     StaticVariables.iTransferedTotal = Convert.ToInt32(sCurrentBytes);
 
-                    iBytes = (int)((Convert.ToDouble(sCurrentBytes) / Convert.ToDouble(StaticVariables.iFileDataLength)) * 100);
+                    iPercent = (int)((Convert.ToDouble(sCurrentBytes) / Convert.ToDouble(StaticVariables.iFileDataLength)) * 100);
                     // Clamped because the length can be the placeholder 1, or smaller than the
                     // bytes received.
-                    if (iBytes > 100)
+                    if (iPercent > 100)
                     {
-                        iBytes = 100;
+                        iPercent = 100;
                     }
-                    progressBar1.Value = iBytes;
+                    progressBar1.Value = iPercent;
 
                     //Update picDisplay
-                    picDisplay.UpdateProgress(iBytes, StaticVariables.iCurrentLoop , StaticVariables.iQueueLength);
+                    picDisplay.UpdateProgress(iPercent, StaticVariables.iCurrentLoop , StaticVariables.iQueueLength);
                     
                     // iCurrentLoop has already advanced, so it equals the 1-based number of the
                     // file in progress. The total is iNoOfFiles + 1.

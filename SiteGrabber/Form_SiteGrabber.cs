@@ -309,7 +309,7 @@ namespace SiteGrabber
                 //Indexes
                 bool bNoLoop = true;
                 bool bError = false;
-                bool bNoFile = false;
+                bool bFileFound = false;
 
                 DownloadHTML.ReportProgress(2, "Starting URL search");
                 // Each pass handles the next link and trims both page copies past it. The loop
@@ -460,9 +460,8 @@ namespace SiteGrabber
                                     }
                                     sFullURL = sCheckedUrl;
                                     string SendThis = sFullURL + sFile;
-                                    // bNoFile true means a matching file was found, even if its
-                                    // URL was not sent.
-                                    bNoFile = true;
+                                    // A matching file counts as found, even if its URL is not sent.
+                                    bFileFound = true;
                                     // Only addresses starting with "http" reach the main form.
                                     if (SendThis.IndexOf("http") == 0)
                                     {
@@ -477,7 +476,7 @@ namespace SiteGrabber
                                     string SendThis = sBase + sFile;
                                     if (SendThis.IndexOf("http") == 0)
                                     {
-                                        bNoFile = true;
+                                        bFileFound = true;
                                         //Send URL to main form
                                         DownloadHTML.ReportProgress(2, "Sending URL to main");
                                         DownloadHTML.ReportProgress(3, SendThis);
@@ -488,7 +487,7 @@ namespace SiteGrabber
                         }
                     }
                 }
-                if (bError == false && bNoFile != false)
+                if (bError == false && bFileFound != false)
                 {
                     //All is ok
                     DownloadHTML.ReportProgress(2, "Grab successful");
@@ -498,7 +497,7 @@ namespace SiteGrabber
                     DownloadHTML.ReportProgress(2, "Couldn't construct URL");
                     DownloadHTML.ReportProgress(2, "Grab failed!");
                 }
-                else if (bNoFile == false)
+                else if (bFileFound == false)
                 {
                     DownloadHTML.ReportProgress(2, "No requested files found");
                     DownloadHTML.ReportProgress(2, "Grab failed!");
